@@ -540,7 +540,7 @@ namespace TormeVia
                     groupBox1.IsEnabled = true;
                     lblConnect.Content = "Device is in Bulk Mode";
                     btnConDisconnect.Background = System.Windows.Media.Brushes.DarkGreen;
-                    txtVersionNo.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.REQUEST_SWDESC_VER, 8);
+                    txtVersionNo.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_SW_VER, 8);
                     ReadFromCameraConfig();
                 }
                 else if (bDFUMode)
@@ -565,7 +565,7 @@ namespace TormeVia
                 if (lblConnect.Content.ToString() == "Device is in Bulk Mode")
                 {
                     vsetconfigfeatures();
-                    flgsetcalibcfg = Zenteno_Comm1.SetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.SET_CALIBOPT_CONFIG, configTable);
+                    flgsetcalibcfg = Zenteno_Comm1.SetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_SETTOCAMERA_USER, configTable);
                     if (flgsetcalibcfg)
                         configParamSet();
                 }
@@ -660,7 +660,7 @@ namespace TormeVia
         public void vsetconfigfeatures()
         {
             bool flgsetconfig;
-            if (Zenteno_Comm1.GetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.GET_HIGHLEVEL_EOL, ref configTable))
+            if (Zenteno_Comm1.GetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GETFROMCAMERA_EOL, ref configTable))
             {
                 if (configTable.strButtonBackLight == "false" || configTable.strInstAlert == "false" || configTable.strMaritimeRed == "false")
                 {
@@ -668,7 +668,7 @@ namespace TormeVia
                     configTable.strMaritimeRed = "true";
                     if (canSetBackLight())
                         configTable.strButtonBackLight = "true";
-                    flgsetconfig = Zenteno_Comm1.SetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.SET_CONFIG_EU, configTable);
+                    flgsetconfig = Zenteno_Comm1.SetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_SETTOCAMERA_EOL, configTable);
                 }
             }
             configTable.strAutoShutDown = "false";
@@ -720,28 +720,28 @@ namespace TormeVia
                 DoEvents();
                 Thread.Sleep(400);
                 //Get Other SW details fromtable
-                string SWTableInfo = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.REQUEST_SYSTEMINFO, 16);
+                string SWTableInfo = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_VERSION_NUMBER, 16);
                 int s1 = (SWTableInfo.IndexOf("k") + 1);
                 int s2 = (SWTableInfo.Length) - s1;
                 int s3 = 0;
                 int length = (SWTableInfo.IndexOf("b"));
 
-                txtTPN.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.REQUEST_THERMAL_PARTNUM, 42);
+                txtTPN.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_PART_NUMBER, 42);
                 txtTPN.Text = txtTPN.Text.Remove(txtTPN.Text.IndexOf("^"));
-                txtTSN.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.REQUEST_THERMAL_SERNUM, 8);
+                txtTSN.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_SERIAL_NUMBER, 8);
                 txtTSN.Text = txtTSN.Text.PadLeft(7, Convert.ToChar("0"));
 
-                txtHPN.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.REQUEST_HWDESC_PARTNUM, 42);
+                txtHPN.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_ZENTENO_PART_NUMBER, 42);
                 txtHPN.Text = txtHPN.Text.Remove(txtHPN.Text.IndexOf("\0"));
 
-                txtSerial.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.REQUEST_SERIAL_NUM, 8);
+                txtSerial.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_READ_ZENTENO_SERIALNUMBER, 8);
                 txtSerial.Text = txtSerial.Text.Remove(txtSerial.Text.IndexOf("\0"));
 
                 txtTFV.Text = SWTableInfo.Substring(s1, s2);
                 txtTSV.Text = SWTableInfo.Substring(s3, length);
                 txtHSAV.Text = txtVersionNo.Text;
-                txtCD.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.REQUEST_PRODDESC_PARTNUM, 8);
-                txtHSBV.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.REQUEST_HWDESC_VER, 8);
+                txtCD.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_CONFIGURATION_DATE, 8);
+                txtHSBV.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_BOOTLOADER_VER, 8);
 
                 Mouse.OverrideCursor = Cursors.Arrow;
             }
@@ -839,7 +839,7 @@ namespace TormeVia
                     Mouse.OverrideCursor = Cursors.Arrow;
                     return;
                 }
-                if (Zenteno_Comm1.GetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.GET_HIGHLEVEL_EOL, ref configTable))
+                if (Zenteno_Comm1.GetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GETFROMCAMERA_EOL, ref configTable))
                 {
                     DisplayCameraConfigDataEOL();
                     Mouse.OverrideCursor = Cursors.Arrow;
@@ -975,7 +975,7 @@ namespace TormeVia
                     Mouse.OverrideCursor = Cursors.Arrow;
                     return;
                 }
-                if (Zenteno_Comm1.GetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.GET_CONFIG_EU, ref configTable))
+                if (Zenteno_Comm1.GetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GETFROMCAMERA_USER, ref configTable))
                 {
                     DisplayCameraConfigDataEU();
                     Mouse.OverrideCursor = Cursors.Arrow;
