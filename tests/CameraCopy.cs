@@ -8,7 +8,8 @@ using Xunit;
 namespace NorvoMex.Tests
 {
     /// <summary>
-    /// A temporary copy of the sample camera, named by ZENTENO_CAMERA, with a USBComm talking to it.
+    /// A temporary copy of the sample camera, named by ZENTENO_CAMERA, with a USBComm talking to it:
+    /// the base of each test class, made anew for each test.
     /// </summary>
     public class CameraCopy : IDisposable
     {

@@ -7,74 +7,67 @@ using Xunit;
 
 namespace NorvoMex.Tests
 {
-    public class USBCommTests : IDisposable
+    public class USBCommTests : CameraCopy
     {
-        private readonly CameraCopy camera = new CameraCopy();
-
-        public void Dispose()
-        {
-            camera.Dispose();
-        }
-
         [Fact]
         public void AttachmentFollowsTheCameraMode()
         {
             ManualResetEvent attached = new ManualResetEvent(false);
             ManualResetEvent detached = new ManualResetEvent(false);
-            camera.Comm.OnDeviceAttached += () => attached.Set();
-            camera.Comm.OnDeviceDetached += () => detached.Set();
-            Assert.True(camera.Comm.USB_Attached());
+            Comm.OnDeviceAttached += () => attached.Set();
+            Comm.OnDeviceDetached += () => detached.Set();
+            Assert.True(Comm.USB_Attached());
 
-            camera.Mode = "dfu";
+            Mode = "dfu";
             Assert.True(Pumped(detached));
-            Assert.False(camera.Comm.USB_Attached());
+            Assert.False(Comm.USB_Attached());
 
-            camera.Mode = "bulk";
+            Mode = "bulk";
             Assert.True(Pumped(attached));
-            Assert.True(camera.Comm.USB_Attached());
+            Assert.True(Comm.USB_Attached());
         }
 
         [Fact]
         public void CameraInfoIsReadAndSet()
         {
-            Assert.Equal("02.01.07", camera.Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_SW_VER, 8));
-            Assert.Equal("123456", camera.Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_SERIAL_NUMBER, 8));
-            Assert.Equal("19.0.1.24brk3.2.0.5", camera.Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_VERSION_NUMBER, 16));
-            Assert.Equal("46640013H-SPNLX^", camera.Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_PART_NUMBER, 42));
+            Assert.Equal("02.01.07", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_SW_VER, 8));
+            Assert.Equal("123456", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_SERIAL_NUMBER, 8));
+            Assert.Equal("19.0.1.24brk3.2.0.5", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_VERSION_NUMBER, 16));
+            Assert.Equal("46640013H-SPNLX^", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_PART_NUMBER, 42));
 
             byte[] partNumber = Encoding.ASCII.GetBytes("ZT-EU-200");
-            camera.Comm.SetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_SET_ZENTENO_PART_NUMBER, partNumber.Length, partNumber);
-            Assert.Equal("ZT-EU-200", camera.Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_ZENTENO_PART_NUMBER, 42).TrimEnd('\0'));
+            Comm.SetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_SET_ZENTENO_PART_NUMBER, partNumber.Length, partNumber);
+            Assert.Equal("ZT-EU-200", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_ZENTENO_PART_NUMBER, 42).TrimEnd('\0'));
         }
 
         [Fact]
         public void BatteryLogIsStartedReadAndErased()
         {
-            camera.Write("46", 0, 0, 0, 0, 50);
-            camera.Write("47", 11, 12, 13);
-            camera.Write("53", 0, 0, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9);
+            Write("46", 0, 0, 0, 0, 50);
+            Write("47", 11, 12, 13);
+            Write("53", 0, 0, 0, 0, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9);
 
-            Assert.Equal(50, camera.Comm.StartBattLogging());
-            Assert.Equal(new byte[] { 11, 12, 13 }, Slice(camera.Comm.GetBattLog(), 9, 3));
-            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, camera.Comm.GetBattOffSet());
+            Assert.Equal(50, Comm.StartBattLogging());
+            Assert.Equal(new byte[] { 11, 12, 13 }, Slice(Comm.GetBattLog(), 9, 3));
+            Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, Comm.GetBattOffSet());
 
-            camera.Comm.EraseFlashForBattLog();
-            Assert.Equal(new byte[3], Slice(camera.Comm.GetBattLog(), 9, 3));
+            Comm.EraseFlashForBattLog();
+            Assert.Equal(new byte[3], Slice(Comm.GetBattLog(), 9, 3));
         }
 
         [Fact]
         public void ModeCommandsSwitchTheCamera()
         {
-            Assert.True(camera.Comm.Restart_Camera());
-            Assert.Equal("bulk", camera.Mode);
+            Assert.True(Comm.Restart_Camera());
+            Assert.Equal("bulk", Mode);
 
-            Assert.True(camera.Comm.Enter_USB_Passthrough_Mode());
-            Assert.Equal("passthrough", camera.Mode);
+            Assert.True(Comm.Enter_USB_Passthrough_Mode());
+            Assert.Equal("passthrough", Mode);
 
-            camera.Mode = "bulk";
-            Assert.True(camera.Comm.Enter_Software_Upgrade_Mode());
-            Assert.Equal("dfu", camera.Mode);
-            Assert.False(camera.Comm.USB_Attached());
+            Mode = "bulk";
+            Assert.True(Comm.Enter_Software_Upgrade_Mode());
+            Assert.Equal("dfu", Mode);
+            Assert.False(Comm.USB_Attached());
         }
 
         // The camera's attach and detach events come through the message loop of the thread that made the USBComm.

@@ -1,6 +1,7 @@
 // Stand-in for the Zenteno camera itself, kept in the folder named by ZENTENO_CAMERA (no such
 // folder: no camera plugged in). The file "mode" holds bulk, dfu or passthrough; every other file
-// holds the payload that the camera answers for the PID that names it.
+// holds the payload that the camera answers for the PID that names it. A diagnostic request (PID 4)
+// is kept in the file "4" and answered with the result in the file "4-<sub-command>".
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,7 +50,10 @@ namespace WinUSBDevice
                 return payload;
             }
             if (pid == 4)
+            {
+                File.WriteAllBytes(FilePath("4"), payload);     // the diagnostic test last asked for
                 return Lay("4-" + payload[0], payload, DiagnosticResultOffset);
+            }
             if (pid == 2)
                 Mode = "dfu";
             else if (pid == 41)
