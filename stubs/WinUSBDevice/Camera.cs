@@ -8,7 +8,7 @@ using System.IO;
 
 namespace WinUSBDevice
 {
-    public static class Camera
+    internal static class Camera
     {
         public const int PayloadStart = 9;
         public const int PayloadLength = 53;            // bytes 9 to 61, before the end bytes A5 5A

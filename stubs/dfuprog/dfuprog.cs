@@ -4,6 +4,7 @@
 // exits with 1.
 using System;
 using System.IO;
+using WinUSBDevice;
 
 namespace dfuprog
 {
@@ -19,9 +20,7 @@ namespace dfuprog
                 return 1;
             }
 
-            string camera = Environment.GetEnvironmentVariable("ZENTENO_CAMERA");
-            string mode = string.IsNullOrEmpty(camera) ? null : Path.Combine(camera, "mode");
-            if (mode == null || !File.Exists(mode) || File.ReadAllText(mode).Trim() != "dfu")
+            if (Camera.Mode != "dfu")
             {
                 Console.WriteLine("No DFU device found at index 0");
                 return 1;
@@ -32,7 +31,7 @@ namespace dfuprog
                 return 1;
             }
 
-            File.WriteAllBytes(Path.Combine(camera, "image"), File.ReadAllBytes(args[file + 1]));
+            File.WriteAllBytes(Path.Combine(Camera.Folder, "image"), File.ReadAllBytes(args[file + 1]));
             Console.WriteLine("Download complete");
             return 0;
         }
