@@ -30,6 +30,7 @@ namespace NorvoMex.Tests
             string firmware = Path.Combine(Folder, "Camera_02.01.08.dfu");
             File.WriteAllBytes(firmware, image);
             Mode = "dfu";
+            Assert.False(upgrade.UpgradeSoftware(Path.Combine(Folder, "Camera_02.01.09.dfu"), "admin", "password"));
 
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(SWupgradeTests).Assembly.Location + "\" \"" + firmware + "\" admin password");
             start.UseShellExecute = false;

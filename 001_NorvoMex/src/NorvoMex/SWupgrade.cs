@@ -413,6 +413,7 @@ namespace NorvoMex
                     MessageBox.Show("Please ensure that the firmware file is a valid .dfu file. For example zenteno_xx.xx.xx.dfu file", "Camera Software Download", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
+                return false;
             }
             finally
             {
@@ -518,7 +519,7 @@ namespace NorvoMex
 
                     }
                 }
-                status = ValidateSWDfu();
+                return ValidateSWDfu();
 
             }
             catch (Exception e)
@@ -534,7 +535,7 @@ namespace NorvoMex
 
             }
 
-            return true;
+            return false;
         }
 
     }
