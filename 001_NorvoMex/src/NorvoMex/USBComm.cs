@@ -1560,7 +1560,7 @@ namespace NorvoMex
             {
                 PID = AMBIENT_LIGHTMAX_SET;
 
-                ConfigParameterProtocol.CONFIG__i32SetAutoShutDownTime(local_buffer, configParams.AmbLightMax);
+                ConfigParameterProtocol.CONFIG__i32SetMaximumAmbientLight(local_buffer, configParams.AmbLightMax);
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
