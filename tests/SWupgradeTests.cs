@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace NorvoMex.Tests
@@ -32,20 +33,34 @@ namespace NorvoMex.Tests
             Mode = "dfu";
             Assert.False(upgrade.UpgradeSoftware(Path.Combine(Folder, "Camera_02.01.09.dfu"), "admin", "password"));
 
+            Assert.Equal(0, Upgrade(firmware, false));
+            Assert.Equal(image, File.ReadAllBytes(Path.Combine(Folder, "image")));
+            Assert.False(Directory.Exists(Path.Combine(Folder, "C:\\ZentenoDffuffiles")));
+            Assert.Equal("bulk", Mode);
+
+            // The camera leaves DFU mode once the image is written: the check after the download fails.
+            File.Delete(Path.Combine(Folder, "image"));
+            Mode = "dfu";
+            Assert.Equal(1, Upgrade(firmware, true));
+        }
+
+        private int Upgrade(string firmware, bool leaveDfu)
+        {
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + typeof(SWupgradeTests).Assembly.Location + "\" \"" + firmware + "\" admin password");
             start.UseShellExecute = false;
             start.WorkingDirectory = Folder;
             using (Process run = Process.Start(start))
             {
+                for (int i = 0; leaveDfu && i < 1200 && !File.Exists(Path.Combine(Folder, "image")); i++)
+                    Thread.Sleep(25);
+                if (leaveDfu)
+                    Mode = "bulk";
                 bool exited = run.WaitForExit(60000);
                 if (!exited)
                     run.Kill();
                 Assert.True(exited);
-                Assert.Equal(0, run.ExitCode);
+                return run.ExitCode;
             }
-            Assert.Equal(image, File.ReadAllBytes(Path.Combine(Folder, "image")));
-            Assert.False(Directory.Exists(Path.Combine(Folder, "C:\\ZentenoDffuffiles")));
-            Assert.Equal("bulk", Mode);
         }
 
         // SWupgrade runs dfuprog.exe from Application.StartupPath, the folder of the program: in a test run
