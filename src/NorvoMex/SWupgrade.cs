@@ -189,8 +189,8 @@ namespace NorvoMex
         };
 
 
-        public SWupgrade.tLMDFUErr eRetcode;
-        public SWupgrade.tLMDFUErr eRetDfuCode;
+        public tLMDFUErr eRetcode;
+        public tLMDFUErr eRetDfuCode;
         IntPtr hLMUSB;
         tLMDFUDeviceInfo sDevInfo;
         IntPtr hHandle;
@@ -202,28 +202,27 @@ namespace NorvoMex
         static IntPtr fhusb = IntPtr.Zero;
 
         [DllImport("kernel32", EntryPoint="LoadLibrary")]
-        static extern IntPtr LoadLibrary(string librayName);
+        static extern IntPtr LoadLibrary(string libraryName);
  
         [DllImport("kernel32", EntryPoint="GetProcAddress", CharSet=CharSet.Ansi)]
-        static extern IntPtr GetProcAddress(IntPtr hwnd,string procedureName);
+        static extern IntPtr GetProcAddress(IntPtr hModule,string procedureName);
 
         IntPtr hBreak = IntPtr.Zero;
-        public SWupgrade.tLMDFUErr dfu_check()
+        public tLMDFUErr dfu_check()
         {
-            hLMUSB = SWupgrade.LoadLibrary("lmdfu.dll");
+            hLMUSB = LoadLibrary("lmdfu.dll");
             if (IntPtr.Zero != hLMUSB)
             {
-                pfnLMDFUInit = SWupgrade.GetProcAddress(hLMUSB, "LMDFUInit");
-                pfnLMDFUDeviceOpen = SWupgrade.GetProcAddress(hLMUSB, "LMDFUDeviceOpen");
+                pfnLMDFUInit = GetProcAddress(hLMUSB, "LMDFUInit");
+                pfnLMDFUDeviceOpen = GetProcAddress(hLMUSB, "LMDFUDeviceOpen");
                 if (IntPtr.Zero == pfnLMDFUInit)
                 {
-                    return SWupgrade.tLMDFUErr.DFU_ERR_INVALID_ADDR;
+                    return tLMDFUErr.DFU_ERR_INVALID_ADDR;
                 }
-                SWupgrade.LMDFUInit _LMDFUInit = (SWupgrade.LMDFUInit)Marshal.GetDelegateForFunctionPointer(pfnLMDFUInit, typeof(SWupgrade.LMDFUInit));
-                SWupgrade.tLMDFUErr dfuret = _LMDFUInit();
-                return dfuret;
+                LMDFUInit _LMDFUInit = (LMDFUInit)Marshal.GetDelegateForFunctionPointer(pfnLMDFUInit, typeof(LMDFUInit));
+                return _LMDFUInit();
             }
-            return SWupgrade.tLMDFUErr.DFU_ERR_NOT_FOUND;
+            return tLMDFUErr.DFU_ERR_NOT_FOUND;
         }
 
 
@@ -254,39 +253,37 @@ namespace NorvoMex
         internal int GetDevicePathNames( ref string[] DevicePathNames)
         {
             Guid MyGuid = new Guid("A5DCBF10-6530-11D2-901F-00C04FB951ED");
-            int NumberOfDevices = MyDeviceManagement.FindDeviceFromGuid(MyGuid, ref DevicePathNames);
-
-            return NumberOfDevices;  
+            return MyDeviceManagement.FindDeviceFromGuid(MyGuid, ref DevicePathNames);
         }
 
 
         int iDevIndex=0;
 
-        internal SWupgrade.tLMDFUErr SWdfu_check()
+        internal tLMDFUErr SWdfu_check()
         {
-            hLMUSB = SWupgrade.LoadLibrary("lmdfu.dll");
+            hLMUSB = LoadLibrary("lmdfu.dll");
             if (IntPtr.Zero != hLMUSB)
             {
-                pfnLMDFUInit = SWupgrade.GetProcAddress(hLMUSB, "LMDFUInit");
-                pfnLMDFUDeviceOpen = SWupgrade.GetProcAddress(hLMUSB, "LMDFUDeviceOpen");
-                pfnLMDFUDeviceClose = SWupgrade.GetProcAddress(hLMUSB, "LMDFUDeviceClose");
+                pfnLMDFUInit = GetProcAddress(hLMUSB, "LMDFUInit");
+                pfnLMDFUDeviceOpen = GetProcAddress(hLMUSB, "LMDFUDeviceOpen");
+                pfnLMDFUDeviceClose = GetProcAddress(hLMUSB, "LMDFUDeviceClose");
                 if (IntPtr.Zero == pfnLMDFUInit || IntPtr.Zero==pfnLMDFUDeviceOpen)
                 {
-                    return SWupgrade.tLMDFUErr.DFU_ERR_INVALID_ADDR;
+                    return tLMDFUErr.DFU_ERR_INVALID_ADDR;
                 }
 
-                SWupgrade.LMDFUInit _LMDFUInit = (SWupgrade.LMDFUInit)Marshal.GetDelegateForFunctionPointer(pfnLMDFUInit, typeof(SWupgrade.LMDFUInit));
-                SWupgrade.tLMDFUErr dfuret = _LMDFUInit();
-                if (SWupgrade.tLMDFUErr.DFU_OK == dfuret)
+                LMDFUInit _LMDFUInit = (LMDFUInit)Marshal.GetDelegateForFunctionPointer(pfnLMDFUInit, typeof(LMDFUInit));
+                tLMDFUErr dfuret = _LMDFUInit();
+                if (tLMDFUErr.DFU_OK == dfuret)
                 {
-                    SWupgrade._LMDFUDeviceOpen _LMDFUDeviceOpen = (SWupgrade._LMDFUDeviceOpen)Marshal.GetDelegateForFunctionPointer(pfnLMDFUDeviceOpen, typeof(SWupgrade._LMDFUDeviceOpen));
+                    _LMDFUDeviceOpen _LMDFUDeviceOpen = (_LMDFUDeviceOpen)Marshal.GetDelegateForFunctionPointer(pfnLMDFUDeviceOpen, typeof(_LMDFUDeviceOpen));
                     eRetcode = _LMDFUDeviceOpen(iDevIndex, ref sDevInfo, ref hHandle);
 
                     dfuret = eRetcode;
 
-                    if (SWupgrade.tLMDFUErr.DFU_OK == dfuret)
+                    if (tLMDFUErr.DFU_OK == dfuret)
                     {
-                        SWupgrade._LMDFUDeviceClose _LMDFUDeviceClose = (SWupgrade._LMDFUDeviceClose)Marshal.GetDelegateForFunctionPointer(pfnLMDFUDeviceClose, typeof(SWupgrade._LMDFUDeviceClose));
+                        _LMDFUDeviceClose _LMDFUDeviceClose = (_LMDFUDeviceClose)Marshal.GetDelegateForFunctionPointer(pfnLMDFUDeviceClose, typeof(_LMDFUDeviceClose));
                         eRetcode = _LMDFUDeviceClose(hHandle, true);
 
                         dfuret = eRetcode;
@@ -296,17 +293,12 @@ namespace NorvoMex
                 }
                 return dfuret;
             }
-            return SWupgrade.tLMDFUErr.DFU_ERR_NOT_FOUND;
+            return tLMDFUErr.DFU_ERR_NOT_FOUND;
         }
         public  bool ValidateSWDfu()
         {
-            bool status = false;
             eRetDfuCode = SWdfu_check();
-            if (eRetDfuCode == SWupgrade.tLMDFUErr.DFU_OK)
-            {
-                status = true;
-            }
-            return status;
+            return eRetDfuCode == tLMDFUErr.DFU_OK;
         }
 
         System.Diagnostics.ProcessStartInfo proc = new System.Diagnostics.ProcessStartInfo();
@@ -318,13 +310,13 @@ namespace NorvoMex
             
             try
             {
-                SWupgrade.tLMDFUErr retStatus;
+                tLMDFUErr retStatus;
 
                 if (Directory.Exists(tempDownloadpath) == true)
                 {
                     try
                     {
-                        string[] filePaths = Directory.GetFiles(@"C:\ZentenoDffuffiles\");
+                        string[] filePaths = Directory.GetFiles(tempDownloadpath);
                         foreach (string filePath in filePaths)
                             File.Delete(filePath);
                         Directory.Delete(tempDownloadpath, true);
@@ -338,7 +330,7 @@ namespace NorvoMex
 
                 retStatus = dfu_check();
 
-                if (retStatus != SWupgrade.tLMDFUErr.DFU_OK)
+                if (retStatus != tLMDFUErr.DFU_OK)
                 {
                     MessageBox.Show("DFU mode check Failed!", "Camera Firmware Download", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
@@ -351,8 +343,7 @@ namespace NorvoMex
                 string sFilename = Path.GetFileName(strFilepath);
                 string sSourceDirectory = Path.GetDirectoryName(strFilepath);
 
-                string dir = sSourceDirectory;
-                string source = Path.Combine(dir, sFilename);
+                string source = Path.Combine(sSourceDirectory, sFilename);
                 string destination = Path.Combine(tempDownloadpath, sFilename);
                 if (!Directory.Exists(tempDownloadpath))
                     Directory.CreateDirectory(tempDownloadpath);
@@ -364,7 +355,6 @@ namespace NorvoMex
                 proc.WindowStyle = ProcessWindowStyle.Hidden;
                 proc.FileName = Application.StartupPath + "\\dfuprog.exe";
                 proc.Verb = "runas";
-                string dfuCmd = strFilepath;
                 
                 proc.Arguments = " -i 0 -f \"" + destination + "\"";
                 try
@@ -434,7 +424,7 @@ namespace NorvoMex
                 {
                     try
                     {
-                        string[] filePaths = Directory.GetFiles(@"C:\ZentenoDffuffiles\");
+                        string[] filePaths = Directory.GetFiles(tempDownloadpath);
                         foreach (string filePath in filePaths)
                             File.Delete(filePath);
                         Directory.Delete(tempDownloadpath, true);
@@ -459,8 +449,7 @@ namespace NorvoMex
                 File.SetAttributes(strFilepath, FileAttributes.Normal); //to avoid the unauthorized access
                 string sSourceDirectory = Path.GetDirectoryName(strFilepath);
 
-                string dir = sSourceDirectory;
-                string source = Path.Combine(dir, sFilename);
+                string source = Path.Combine(sSourceDirectory, sFilename);
                 string destination = Path.Combine(tempDownloadpath, sFilename);
                 if (!Directory.Exists(tempDownloadpath))
                     Directory.CreateDirectory(tempDownloadpath);
@@ -472,13 +461,11 @@ namespace NorvoMex
                 proc.WindowStyle = ProcessWindowStyle.Hidden;
                 proc.FileName = Application.StartupPath + "\\dfuprog.exe";
                 proc.Verb = "runas";
-                string dfuCmd = strFilepath;
 
                 proc.Arguments = " -i 0 -f \"" + destination + "\"";
                 proc.UserName = admin_account_name;
                 proc.Password = new SecureString();
-                string admin_pass = admin_password;
-                foreach (char c in admin_pass)
+                foreach (char c in admin_password)
                 {
                     proc.Password.AppendChar(c);
                 }
