@@ -238,10 +238,7 @@ namespace NorvoMex
         /// </summary>
         public int WriteUSB(byte[] buffer)
         {
-            int sentLen = 0;
-
-            sentLen = g_formComm.winUSBDevice_Zenteno.WriteBlocking(buffer);
-            return sentLen;
+            return g_formComm.winUSBDevice_Zenteno.WriteBlocking(buffer);
         }
 
         /// <summary>
@@ -328,7 +325,6 @@ namespace NorvoMex
         public bool Enter_Software_Upgrade_Mode()
         {
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             const byte USB_PID_ENTER_MOD_USB_MOD = 2;
@@ -338,7 +334,7 @@ namespace NorvoMex
                 PID = USB_PID_ENTER_MOD_USB_MOD;
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 return (true);
             }
@@ -351,7 +347,6 @@ namespace NorvoMex
         public bool Enter_USB_Passthrough_Mode()
         {
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             const byte USB_PID_ENTER_MOD_USB_PASSTHROUGH = 41;
@@ -360,7 +355,7 @@ namespace NorvoMex
             {
                 PID = USB_PID_ENTER_MOD_USB_PASSTHROUGH;
                 BuildPacket(PID, ref local_buffer, ref payloads);
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 return (true);
             }
@@ -382,7 +377,6 @@ namespace NorvoMex
         public bool Restart_Camera()
         {
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             const byte  USB_PID_RESTART = 45;
@@ -392,7 +386,7 @@ namespace NorvoMex
                 PID = USB_PID_RESTART;
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 return (true);
 
@@ -495,7 +489,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -519,7 +513,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
             }
             catch (Exception ex)
             {
@@ -538,7 +532,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 responseBuffer = ReadUSB(64);
 
@@ -559,7 +553,6 @@ namespace NorvoMex
             byte[] payloads = new byte[64];
             byte[] responseBuffer = new byte[64];
             byte[] batteryStrArray = new byte[8];
-            int len;
             int PIDIndex = 14;
             const byte USB_PID_BATTERY_OFFSET = 53;
             try
@@ -568,7 +561,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 responseBuffer = ReadUSB(64);
                 Array.Copy(responseBuffer, PIDIndex, batteryStrArray , 0, 8);
@@ -631,7 +624,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -680,7 +673,6 @@ namespace NorvoMex
         {
             const byte USB_PID_DIAGNOSTIC_TEST = 4;
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             // Build payload according to the byte stream mentioned in Zenteno USB Protocol Document
@@ -746,10 +738,10 @@ namespace NorvoMex
                 PID = USB_PID_DIAGNOSTIC_TEST;
                 
                 BuildPacket(PID, ref local_buffer, ref payloads);
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
             }
             catch (Exception ex)
@@ -782,7 +774,7 @@ namespace NorvoMex
 
             try
             {
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -791,7 +783,7 @@ namespace NorvoMex
 
                 payloads[10] = DIAG_READ_REQUEST;
 
-                len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -862,7 +854,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -929,7 +921,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -965,7 +957,6 @@ namespace NorvoMex
         {
             const byte Battery_SET= 42;
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
 
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
  
@@ -984,10 +975,10 @@ namespace NorvoMex
  
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
                 return true;
             }
@@ -1026,7 +1017,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -1068,7 +1059,6 @@ namespace NorvoMex
             const byte EVF_SET = 30;
 
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             // Build payload according to the byte stream mentioned in Zenteno USB Protocol Document
@@ -1085,10 +1075,10 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
                 return (true);
             }
@@ -1126,7 +1116,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -1167,7 +1157,6 @@ namespace NorvoMex
             const byte TEMP_SET = 28;
 
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             // Build payload according to the byte stream mentioned in Zenteno USB Protocol Document
@@ -1183,10 +1172,10 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
                 return (true);  
             }
@@ -1224,7 +1213,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -1264,7 +1253,6 @@ namespace NorvoMex
             const byte CONFIG_SET = 32;
 
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             // Build payload according to the byte stream mentioned in Zenteno USB Protocol Document
@@ -1278,10 +1266,10 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
                 return (true);
             }
@@ -1319,7 +1307,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -1357,7 +1345,6 @@ namespace NorvoMex
             const byte BUTTON_BRIGHTNESS_SET = 39;
 
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             // Build payload according to the byte stream mentioned in Zenteno USB Protocol Document
@@ -1373,10 +1360,10 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
                 return (true);
             }
@@ -1414,7 +1401,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -1454,7 +1441,6 @@ namespace NorvoMex
             const byte AUTO_EVF_SET = 36;
 
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             // Build payload according to the byte stream mentioned in Zenteno USB Protocol Document
@@ -1470,10 +1456,10 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
                 return (true);
             }
@@ -1511,7 +1497,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -1551,7 +1537,6 @@ namespace NorvoMex
             const byte AMBIENT_LIGHTMAX_SET = 44;
 
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
             byte[] local_buffer = new byte[CONFIG__nEOLAreaSize];
 
             // Build payload according to the byte stream mentioned in Zenteno USB Protocol Document
@@ -1564,10 +1549,10 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref local_buffer, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
                 return (true);
             }
@@ -1605,7 +1590,7 @@ namespace NorvoMex
 
                 BuildPacket(PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -1648,7 +1633,6 @@ namespace NorvoMex
             try
             {
                 BuildPacket((byte)USB_PID, ref payloads);
-                int len;
                 string retString;
                 long serialNo;
                 int cntr;
@@ -1657,7 +1641,7 @@ namespace NorvoMex
 
                 if (!bufferFlushed)
                 {
-                    len = WriteUSB(payloads);
+                    WriteUSB(payloads);
                     System.Threading.Thread.Sleep(35);
                     responseBuffer = ReadUSB(64);
                     System.Threading.Thread.Sleep(20);
@@ -1666,7 +1650,7 @@ namespace NorvoMex
 
                 retString = "";
 
-                len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 responseBuffer = ReadUSB(64);
         
@@ -1739,20 +1723,18 @@ namespace NorvoMex
         public void SetCamera_Info(ConfigFeatures_Info.PIDs USB_PID, int dataLength, byte[] payload)
         {
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
 
             try
             {
                 BuildPacket((byte)USB_PID, ref payloads);
                 int cntr;
-                int len;
 
                 for (cntr = PYL1; cntr < PYL1 + dataLength; cntr++)
                     payloads[cntr] = payload[cntr - PYL1];
 
-                len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
                                
             }
             catch (Exception ex)
@@ -1777,7 +1759,6 @@ namespace NorvoMex
 
             byte[] payload = new byte[CONFIG__nEOLAreaSize];
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
 
             // Build payload according to the byte stream mentioned in Zenteno USB Protocol Document
             // Start SOF + PID(0x07....)
@@ -1796,10 +1777,10 @@ namespace NorvoMex
                 }
 
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
                 return true;
             }
@@ -1823,7 +1804,6 @@ namespace NorvoMex
         {
             byte[] payload = new byte[CONFIG__nEOLAreaSize];
             byte[] payloads = new byte[64];
-            byte[] responseBuffer = new byte[64];
 
             // Build payload according to the byte stream mentioned in Zenteno USB Protocol Document
             // Start SOF + PID
@@ -1848,10 +1828,10 @@ namespace NorvoMex
                     payloads[iIndex] = payload[iIndex - PYL1];
                 }
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
-                responseBuffer = ReadUSB(64);
+                ReadUSB(64);
 
                 return true;
             }
@@ -2043,7 +2023,7 @@ namespace NorvoMex
 
                 BuildPacket(PID,ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
@@ -2092,7 +2072,7 @@ namespace NorvoMex
 
                 BuildPacket((byte)USB_PID, ref payloads);
 
-                int len = WriteUSB(payloads);
+                WriteUSB(payloads);
 
                 // Read from USB
                 responseBuffer = ReadUSB(64);
