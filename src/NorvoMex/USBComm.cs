@@ -536,7 +536,7 @@ namespace NorvoMex
 
                 responseBuffer = ReadUSB(64);
 
-                RetVal = responseBuffer[13];
+                RetVal = responseBuffer[PYL5];
                 // (if >=60%) 0, (if <=20%)10,(if>20% but <60%)50.
 
                 return (RetVal);
@@ -553,7 +553,6 @@ namespace NorvoMex
             byte[] payloads = new byte[64];
             byte[] responseBuffer = new byte[64];
             byte[] batteryStrArray = new byte[8];
-            int PIDIndex = 14;
             const byte USB_PID_BATTERY_OFFSET = 53;
             try
             {
@@ -564,7 +563,7 @@ namespace NorvoMex
                 WriteUSB(payloads);
 
                 responseBuffer = ReadUSB(64);
-                Array.Copy(responseBuffer, PIDIndex, batteryStrArray , 0, 8);
+                Array.Copy(responseBuffer, PYL6, batteryStrArray , 0, 8);
                 
                 return batteryStrArray;
 
@@ -768,9 +767,9 @@ namespace NorvoMex
 
             BuildPacket(PID, ref payloads);
 
-            payloads[9] = DIAG_SUB_CMD_SWITCH_TEST;
-            payloads[10] = DIAG_WRITE_REQUEST;
-            payloads[16] = 0xF;
+            payloads[PYL1] = DIAG_SUB_CMD_SWITCH_TEST;
+            payloads[PYL2] = DIAG_WRITE_REQUEST;
+            payloads[PYL8] = 0xF;
 
             try
             {
@@ -781,7 +780,7 @@ namespace NorvoMex
 
                 System.Threading.Thread.Sleep(65);
 
-                payloads[10] = DIAG_READ_REQUEST;
+                payloads[PYL2] = DIAG_READ_REQUEST;
 
                 WriteUSB(payloads);
 
@@ -792,7 +791,7 @@ namespace NorvoMex
                 // 1 - down
                 // 2 - center
                 // 3 - taumode
-                return responseBuffer[16];
+                return responseBuffer[PYL8];
 
             }
             catch (Exception ex)
@@ -1860,52 +1859,52 @@ namespace NorvoMex
 
             if(config_data.strconfigbtn1Val.Contains("Zoom"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads,0);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads,(int)ConfigFeatures_Info.ConfigConstants.CONFIG_enFov);
             }
             else if (config_data.strconfigbtn2Val.Contains("Zoom"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads,0);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads,(int)ConfigFeatures_Info.ConfigConstants.CONFIG_enFov);
             }
             else if (config_data.strconfigbtn3Val.Contains("Zoom"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads,0);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads,(int)ConfigFeatures_Info.ConfigConstants.CONFIG_enFov);
             }
             if (config_data.strconfigbtn1Val.Contains("FreezeFrame"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads, 4);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads, (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enCapture);
             }
             else if (config_data.strconfigbtn2Val.Contains("FreezeFrame"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads, 4);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads, (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enCapture);
             }
             else if (config_data.strconfigbtn3Val.Contains("FreezeFrame"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads, 4);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads, (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enCapture);
             }
             if (config_data.strconfigbtn1Val.Contains("EVFBrightness"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads, 2);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads, (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enBrightness);
             }
             else if (config_data.strconfigbtn2Val.Contains("EVFBrightness"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads, 2);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads, (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enBrightness);
             }
             else if (config_data.strconfigbtn3Val.Contains("EVFBrightness"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads, 2);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads, (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enBrightness);
             }
             
             if (config_data.strconfigbtn1Val.Contains("Palette"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads,1);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads,(int)ConfigFeatures_Info.ConfigConstants.CONFIG_enPalette);
             }
             else if (config_data.strconfigbtn2Val.Contains("Palette"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads,1);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads,(int)ConfigFeatures_Info.ConfigConstants.CONFIG_enPalette);
             }
             else if (config_data.strconfigbtn3Val.Contains("Palette"))
             {
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads,1);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads,(int)ConfigFeatures_Info.ConfigConstants.CONFIG_enPalette);
             }
             if (config_data.strBlackHot.Contains("true"))
             {
@@ -1955,17 +1954,17 @@ namespace NorvoMex
             if (config_data.strconfigbtn1Val.Contains("Zoom"))
             {
                 checkZoom(ref payloads, config_data);
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads, 0);//zoom
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton1(payloads, (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enFov);//zoom
             }
             if (config_data.strconfigbtn2Val.Contains("Zoom"))
             {
                 checkZoom(ref payloads, config_data);
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads, 0);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton2(payloads, (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enFov);
             }
             if (config_data.strconfigbtn3Val.Contains("Zoom"))
             {
                 checkZoom(ref payloads, config_data);
-                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads, 0);
+                ConfigFeatures_Info.CONFIG__i32SetConfigButton3(payloads, (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enFov);
             }
             if (config_data.strAutoShutDown.Contains("true")) // Check Auto Shutdown is true
                 ConfigFeatures_Info.CONFIG__i32SetAutoShutdown(payloads, 1);
@@ -2281,62 +2280,62 @@ namespace NorvoMex
             config_data_param.configbut1 = "false";
             config_data_param.configbut2 = "false";
             config_data_param.configbut3 = "false";
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton1(changedpayload) == 0)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton1(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enFov)
             {
                 config_data_param.configbut1 = "true";
                 config_data_param.strconfigbtn1Val = "Zoom";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton1(changedpayload) == 1)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton1(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enPalette)
             {
                 config_data_param.configbut1 = "true";
                 config_data_param.strconfigbtn1Val = "Palette";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton1(changedpayload) == 2)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton1(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enBrightness)
             {
                 config_data_param.configbut1 = "true";
                 config_data_param.strconfigbtn1Val = "EVFBrightness";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton1(changedpayload) == 4)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton1(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enCapture)
             {
                 config_data_param.configbut1 = "true";
                 config_data_param.strconfigbtn1Val = "FreezeFrame";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton2(changedpayload) == 0)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton2(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enFov)
             {
                 config_data_param.configbut2 = "true";
                 config_data_param.strconfigbtn2Val = "Zoom";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton2(changedpayload) == 1)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton2(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enPalette)
             {
                 config_data_param.configbut2 = "true";
                 config_data_param.strconfigbtn2Val = "Palette";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton2(changedpayload) == 2)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton2(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enBrightness)
             {
                 config_data_param.configbut2 = "true";
                 config_data_param.strconfigbtn2Val = "EVFBrightness";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton2(changedpayload) == 4)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton2(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enCapture)
             {
                 config_data_param.configbut2 = "true";
                 config_data_param.strconfigbtn2Val = "FreezeFrame";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton3(changedpayload) == 0)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton3(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enFov)
             {
                 config_data_param.configbut3 = "true";
                 config_data_param.strconfigbtn3Val = "Zoom";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton3(changedpayload) == 1)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton3(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enPalette)
             {
                 config_data_param.configbut3 = "true";
                 config_data_param.strconfigbtn3Val = "Palette";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton3(changedpayload) == 2)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton3(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enBrightness)
             {
                 config_data_param.configbut3 = "true";
                 config_data_param.strconfigbtn3Val = "EVFBrightness";
             }
-            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton3(changedpayload) == 4)
+            if (ConfigFeatures_Info.CONFIG__i32GetConfigButton3(changedpayload) == (int)ConfigFeatures_Info.ConfigConstants.CONFIG_enCapture)
             {
                 config_data_param.configbut3 = "true";
                 config_data_param.strconfigbtn3Val = "FreezeFrame";
