@@ -350,10 +350,10 @@ namespace TormeVia
         {
             string strfilepath = txtFilepath.Text;
             string fileName = Path.GetFileName(strfilepath);
-            string dfuversion = Window1.Mid(fileName, 7, 8);
+            string dfuversion = Mid(fileName, 7, 8);
 
             if (fileName.Length == 24)
-                dfuversion = Window1.Mid(fileName, 7, 13);
+                dfuversion = Mid(fileName, 7, 13);
 
             if ((lblConnect.Content.ToString() == "Disconnected"))
             {
@@ -406,8 +406,7 @@ namespace TormeVia
                     }
                     else if (txtVersionNo.Text.Trim() != dfuversion)
                     {
-                        MessageBoxResult result = MessageBoxResult.None;
-                        result = System.Windows.MessageBox.Show("Existing Version : " + txtVersionNo.Text.Trim() + "\nSelected Version : " + dfuversion + "\nAre you sure you want to upgrade?", "Camera EU Tool", MessageBoxButton.YesNo, MessageBoxImage.Information);
+                        MessageBoxResult result = System.Windows.MessageBox.Show("Existing Version : " + txtVersionNo.Text.Trim() + "\nSelected Version : " + dfuversion + "\nAre you sure you want to upgrade?", "Camera EU Tool", MessageBoxButton.YesNo, MessageBoxImage.Information);
 
                         if (result == MessageBoxResult.Yes)
                         {
@@ -426,8 +425,7 @@ namespace TormeVia
                             if (flgswupgrd)
                             {
                                 Thread.Sleep(100);
-                                bool devicemode = false;
-                                devicemode = Zenteno_SWupgrade.ValidateSWDfu();
+                                Zenteno_SWupgrade.ValidateSWDfu();
 
                                 txtVersionNo.Text = "Resetting Camera ...";
                                 DoEvents();
@@ -486,10 +484,6 @@ namespace TormeVia
             if (OpenFiledlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 txtFilepath.Text = OpenFiledlg.FileName;
-                String dfuversion;
-                string strfilepath = txtFilepath.Text;
-                dfuversion = System.IO.Path.GetFileName(strfilepath);
-
             }
             btnConDisconnect_InvokeClick();
         }
@@ -513,10 +507,8 @@ namespace TormeVia
 
         private void cameraConnect()
         {
-            bool bConnected = false;
-            bool bDFUMode = false;
-            bConnected = Zenteno_Comm1.USB_Attached();
-            bDFUMode = Zenteno_SWupgrade.Device_Present("VID_1CBE&PID_00FF");
+            bool bConnected = Zenteno_Comm1.USB_Attached();
+            bool bDFUMode = Zenteno_SWupgrade.Device_Present(SWupgrade.STELLARIS_DFU_DEVICEID);
             try
             {
                 txtFilepath.Text = String.Empty;
@@ -659,7 +651,6 @@ namespace TormeVia
 
         public void vsetconfigfeatures()
         {
-            bool flgsetconfig;
             if (Zenteno_Comm1.GetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GETFROMCAMERA_EOL, ref configTable))
             {
                 if (configTable.strButtonBackLight == "false" || configTable.strInstAlert == "false" || configTable.strMaritimeRed == "false")
@@ -668,7 +659,7 @@ namespace TormeVia
                     configTable.strMaritimeRed = "true";
                     if (canSetBackLight())
                         configTable.strButtonBackLight = "true";
-                    flgsetconfig = Zenteno_Comm1.SetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_SETTOCAMERA_EOL, configTable);
+                    Zenteno_Comm1.SetCamera_Config(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_SETTOCAMERA_EOL, configTable);
                 }
             }
             configTable.strAutoShutDown = "false";
@@ -699,8 +690,7 @@ namespace TormeVia
         {
             try //return substring from startindex for length specified
             {
-                string result = param.Substring(startindex, length);
-                return (result);
+                return param.Substring(startindex, length);
             }
             catch (Exception)     //if error then return null
             {
@@ -723,13 +713,12 @@ namespace TormeVia
                 string SWTableInfo = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_VERSION_NUMBER, 16);
                 int s1 = (SWTableInfo.IndexOf("k") + 1);
                 int s2 = (SWTableInfo.Length) - s1;
-                int s3 = 0;
                 int length = (SWTableInfo.IndexOf("b"));
 
                 txtTPN.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_PART_NUMBER, 42);
                 txtTPN.Text = txtTPN.Text.Remove(txtTPN.Text.IndexOf("^"));
                 txtTSN.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_SERIAL_NUMBER, 8);
-                txtTSN.Text = txtTSN.Text.PadLeft(7, Convert.ToChar("0"));
+                txtTSN.Text = txtTSN.Text.PadLeft(7, '0');
 
                 txtHPN.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_ZENTENO_PART_NUMBER, 42);
                 txtHPN.Text = txtHPN.Text.Remove(txtHPN.Text.IndexOf("\0"));
@@ -738,7 +727,7 @@ namespace TormeVia
                 txtSerial.Text = txtSerial.Text.Remove(txtSerial.Text.IndexOf("\0"));
 
                 txtTFV.Text = SWTableInfo.Substring(s1, s2);
-                txtTSV.Text = SWTableInfo.Substring(s3, length);
+                txtTSV.Text = SWTableInfo.Substring(0, length);
                 txtHSAV.Text = txtVersionNo.Text;
                 txtCD.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_CONFIGURATION_DATE, 8);
                 txtHSBV.Text = Zenteno_Comm1.GetCamera_Info(NorvoMex.FirmwareDLLs.ConfigFeatures_Info.PIDs.USB_PID_GET_BOOTLOADER_VER, 8);
