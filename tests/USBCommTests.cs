@@ -35,6 +35,11 @@ namespace NorvoMex.Tests
             Assert.Equal("19.0.1.24brk3.2.0.5", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_VERSION_NUMBER, 16));
             Assert.Equal("46640013H-SPNLX^", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_PART_NUMBER, 42));
 
+            Write("12", 0x80, 0, 0, 1);
+            Assert.Equal("2147483649", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_SERIAL_NUMBER, 8));
+            Write("14", Encoding.ASCII.GetBytes("46640013H-SPNLX^46640013H-SPNLX^ABC"));
+            Assert.Equal("46640013H-SPNLX^46640013H-SPNLX^ABC", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_PART_NUMBER, 42));
+
             byte[] partNumber = Encoding.ASCII.GetBytes("ZT-EU-200");
             Comm.SetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_SET_ZENTENO_PART_NUMBER, partNumber.Length, partNumber);
             Assert.Equal("ZT-EU-200", Comm.GetCamera_Info(ConfigFeatures_Info.PIDs.USB_PID_GET_ZENTENO_PART_NUMBER, 42).TrimEnd('\0'));

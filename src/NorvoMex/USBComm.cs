@@ -1656,7 +1656,7 @@ namespace NorvoMex
 
                 if (USB_PID == ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_SERIAL_NUMBER)
                 {
-                    serialNo = (responseBuffer[PYL1] << 24) | (responseBuffer[PYL2] << 16) | (responseBuffer[PYL3] << 8) | responseBuffer[PYL4];
+                    serialNo = ((long)responseBuffer[PYL1] << 24) | (responseBuffer[PYL2] << 16) | (responseBuffer[PYL3] << 8) | responseBuffer[PYL4];
                     retString = serialNo.ToString();
                 }
                 else if (USB_PID == ConfigFeatures_Info.PIDs.USB_PID_GET_TAU_VERSION_NUMBER)
@@ -1678,7 +1678,7 @@ namespace NorvoMex
                     StrBuffer = "";
                     NullCharIndex = 0;
 
-                    for (cntr = PYL1; cntr <= dataLength - 1; cntr++)
+                    for (cntr = PYL1; cntr < dataLength + PYL1; cntr++)
                     {
                         if (responseBuffer[cntr] == 0)
                         {
